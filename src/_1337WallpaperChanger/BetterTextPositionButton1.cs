@@ -1,0 +1,115 @@
+using System;
+using System.Drawing;
+using System.Windows.Forms;
+using System.Drawing.Drawing2D;
+
+namespace _1337WallpaperChanger
+{
+    [ToolboxBitmap(typeof(Button))]
+    public class BetterTextPositionButton1 : Button
+    {
+        Point absoluteTextPosition = new Point(0, 0);
+
+        private bool stopRepaint;
+        /// <summary>
+        /// Setting either position property invalidates the button, so it repaints with the new
+        /// placement.
+        /// </summary>
+        public Point AbsoluteTextPosition
+        {
+            get { return absoluteTextPosition; }
+            set { absoluteTextPosition = value; Invalidate(); }
+        }
+
+        private bool useAbsoluteTextPosition;
+        public bool UseAbsoluteTextPosition
+        {
+            get { return useAbsoluteTextPosition; }
+            set { useAbsoluteTextPosition = value; Invalidate(); }
+        }
+
+        /// <summary>
+        /// The base class paints the button with an empty caption, and the caption is then drawn
+        /// here at the computed point.
+        /// </summary>
+        protected override void OnPaint(PaintEventArgs pevent)
+        {
+            // While this is set, the temporary Text swap does not reach base.OnTextChanged or any
+            // TextChanged handlers.
+            stopRepaint = true;
+            string t = Text;
+            Text = "";
+            base.OnPaint(pevent);
+            Text = t;
+            stopRepaint = false;
+
+            PointF pt = PointF.Empty;
+
+            if (UseAbsoluteTextPosition)
+            {
+                Point pt1 = AbsoluteTextPosition;
+                // The caption is drawn at this pixel as given, and TextAlign and Padding are
+                // ignored.
+                pt = new PointF(pt1.X, AbsoluteTextPosition.Y);
+            }
+            else
+            {
+                SizeF sz = pevent.Graphics.MeasureString(Text, Font);
+
+                switch (TextAlign)
+                {
+                    // Width / 2 is integer division: a Width of 75 with text 40 wide gives 37 - 20
+                    // = 17.
+                    case ContentAlignment.BottomCenter:
+                        pt = new PointF(Width / 2 - sz.Width / 2, Height - sz.Height - Padding.Bottom);
+                        break;
+
+                    case ContentAlignment.BottomLeft:
+                        Padding pad1 = Padding;
+                        pt = new PointF(pad1.Left, Height - sz.Height - Padding.Bottom);
+                        break;
+
+                    case ContentAlignment.BottomRight:
+                        pt = new PointF(Width - sz.Width - Padding.Right, Height - sz.Height - Padding.Bottom);
+                        break;
+
+                    // The centre cases ignore Padding on the centred axis, and MiddleCenter
+                    // ignores it entirely.
+                    case ContentAlignment.MiddleCenter:
+                        pt = new PointF(Width / 2 - sz.Width / 2, Height / 2 - sz.Height / 2);
+                        break;
+
+                    case ContentAlignment.MiddleLeft:
+                        Padding pad2 = Padding;
+                        pt = new PointF(pad2.Left, Height / 2 - sz.Height / 2);
+                        break;
+
+                    case ContentAlignment.MiddleRight:
+                        pt = new PointF(Width - sz.Width - Padding.Right, Height / 2 - sz.Height / 2);
+                        break;
+
+                    case ContentAlignment.TopCenter:
+                        pt = new PointF(Width / 2 - sz.Width / 2, Padding.Top);
+                        break;
+
+                    case ContentAlignment.TopLeft:
+                        Padding pad3 = Padding;
+                        pt = new PointF(pad3.Left, Padding.Top);
+                        break;
+
+                    case ContentAlignment.TopRight:
+                        pt = new PointF(Width - sz.Width - Padding.Right, Padding.Top);
+                        break;
+                }
+            }
+
+            pevent.Graphics.DrawString(Text, Font, new SolidBrush(ForeColor), pt);
+        }
+
+        protected override void OnTextChanged(EventArgs e)
+        {
+            if (!stopRepaint)
+                base.OnTextChanged(e);
+        }
+    }
+}
