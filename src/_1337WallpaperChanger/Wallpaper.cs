@@ -212,14 +212,19 @@ namespace _1337WallpaperChanger
                 while (newstride % 4 != 0)
                     newstride++;
                 Byte[] newbytes = new Byte[newstride * sourceHeight];
-                // The array is pinned because the Bitmap draws straight into its memory; it may be
-                // freed only after newImage is disposed.
+                // The array is pinned because LockBits copies the pixels straight into its memory; it
+                // may be freed only after newImage is unlocked.
                 System.Runtime.InteropServices.GCHandle pinnedArray = System.Runtime.InteropServices.GCHandle.Alloc(newbytes, System.Runtime.InteropServices.GCHandleType.Pinned);
                 IntPtr newscan0 = System.Runtime.InteropServices.Marshal.UnsafeAddrOfPinnedArrayElement(newbytes, 0);
-                Bitmap newImage = new Bitmap(sourceWidth, sourceHeight, newstride, PixelFormat.Format24bppRgb, newscan0);
+                // Drawn into a bitmap of its own, as libgdiplus (Mono) cannot draw into a caller's
+                // 24-bit buffer, then copied into newbytes.
+                Bitmap newImage = new Bitmap(sourceWidth, sourceHeight, PixelFormat.Format24bppRgb);
                 Graphics g = Graphics.FromImage(newImage);
                 g.DrawImage(source, new Rectangle(0, 0, sourceWidth, sourceHeight));
                 g.Dispose();
+                BitmapData newData = new BitmapData { Width = sourceWidth, Height = sourceHeight, Stride = newstride, PixelFormat = PixelFormat.Format24bppRgb, Scan0 = newscan0 };
+                newImage.LockBits(new Rectangle(0, 0, sourceWidth, sourceHeight), ImageLockMode.ReadOnly | ImageLockMode.UserInputBuffer, PixelFormat.Format24bppRgb, newData);
+                newImage.UnlockBits(newData);
                 Int64 red = 0;
                 Int64 green = 0;
                 Int64 blue = 0;
@@ -234,8 +239,8 @@ namespace _1337WallpaperChanger
                 AddtoDict(MakeARGB(newbytes[i + 2], newbytes[i + 1], newbytes[i + 0]));
                 total++;
             }
-            // Samples the last row, stepping one byte at a time, so neighbouring colors overlap.
-            for ( i = (newstride ) * (sourceHeight - 1); i < newbytes.Length-3; i++)
+            // Samples the last row, one pixel (three bytes) at a time.
+            for ( i = (newstride ) * (sourceHeight - 1); i < newbytes.Length-3; i+=3)
             {
                 AddtoDict(MakeARGB(newbytes[i + 2], newbytes[i + 1], newbytes[i + 0]));
                 total++;
@@ -328,7 +333,7 @@ namespace _1337WallpaperChanger
             }
             else
             {
-                // The copy is taken before newImage is disposed and its pinned buffer freed.
+                // The copy is taken before newImage is disposed.
                 singleDesktopBitmap = new Bitmap(newImage);
                 singleDesktopColor = Color.FromArgb((Int32)red_ave, (Int32)green_ave, (Int32)blue_ave);
             }
