@@ -105,14 +105,13 @@ namespace _1337WallpaperChanger
                 Properties.Settings.Default.IncludeLocalDirectories.Add(chk.ToString());
             }
 
-            Properties.Settings.Default.IncludeRemoteDirectories.Clear();
-            // If the listing never finished or returned nothing, the saved remote choices end up
-            // cleared.
+            // If the listing never finished or returned nothing, the saved remote choices are kept.
             if (chkl_remote.Items.Count == 0 || chkl_remote.Items[0].ToString() == "Loading...")
             {
                 Properties.Settings.Default.Save();
                 return;
             }
+            Properties.Settings.Default.IncludeRemoteDirectories.Clear();
             foreach (object chk in chkl_remote.CheckedItems)
             {
                 Properties.Settings.Default.IncludeRemoteDirectories.Add(chk.ToString());
