@@ -2,7 +2,7 @@
 # - the HKCU keys "Control Panel\Desktop" and "Control Panel\Colors" (Mono's registry folders) and
 #   the My Pictures folder, which every Windows has;
 # - unless DISPLAY is set, a display with two monitors side by side: Xephyr with two screens and
-#   +xinerama inside an Xvfb host display.
+#   +xinerama inside an Xvfb host display, with a window manager (openbox) that can maximise.
 # On exit it ends only the processes that it started.
 mkdir -p "$HOME/.mono/registry/CurrentUser/control panel/desktop" \
          "$HOME/.mono/registry/CurrentUser/control panel/colors" "$HOME/Pictures"
@@ -24,4 +24,6 @@ if [ -z "${DISPLAY:-}" ]; then
   desktop_pids+=($!)
   wait_for_display :$((n + 1))
   export DISPLAY=:$((n + 1))
+  openbox >/dev/null 2>&1 &
+  desktop_pids+=($!)
 fi
