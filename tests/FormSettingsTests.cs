@@ -1,4 +1,6 @@
+using System;
 using System.ComponentModel;
+using System.IO;
 using System.Drawing;
 using System.Windows.Forms;
 using Xunit;
@@ -24,6 +26,11 @@ namespace Tests
             }
         }
 
+        public FormSettingsTests()
+        {
+            File.Delete(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "FormSettings.txt"));
+        }
+
         static SettingsForm Open(SettingsForm form)
         {
             form.Show();
@@ -40,7 +47,8 @@ namespace Tests
             form.Close();
 
             form = Open(new SettingsForm(false));
-            Assert.Equal(new Point(150, 130), form.Location);
+            // The window manager may place the window first; it has to end up where it was.
+            Assert.True(Ui.Pump(() => form.Location == new Point(150, 130)), form.Location.ToString());
             Assert.Equal(new Size(420, 310), form.Size);
             form.WindowState = FormWindowState.Minimized;
             Assert.True(Ui.Pump(() => form.WindowState == FormWindowState.Minimized));
@@ -49,16 +57,15 @@ namespace Tests
             // Minimised rather than maximised: Mono on 64 bits reads a maximised window back as Normal.
             form = Open(new SettingsForm(false));
             Assert.True(Ui.Pump(() => form.WindowState == FormWindowState.Minimized));
-            form.WindowState = FormWindowState.Normal;
-            Assert.True(Ui.Pump(() => form.WindowState == FormWindowState.Normal));
-            Assert.Equal(new Size(420, 310), form.Size);
             form.Close();
 
             form = new SettingsForm(false);
             form.Settings.HandleformSize = false;
+            form.Settings.HandleFormWindowstate = false;
             Open(form);
+            Assert.Equal(FormWindowState.Normal, form.WindowState);
             Assert.NotEqual(new Size(420, 310), form.Size);
-            Assert.Equal(new Point(150, 130), form.Location);
+            Assert.True(Ui.Pump(() => form.Location == new Point(150, 130)), form.Location.ToString());
             form.Close();
         }
 

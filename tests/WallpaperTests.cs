@@ -41,19 +41,29 @@ namespace Tests
             Assert.Equal("0 0 255", Background());
         }
 
-        [Fact]
-        public void AllMonitorsCentresEachPictureOnItsMonitorOverItsEdgeColour()
+        /// <summary>
+        /// Spanning: a red picture framed in blue on the first monitor, a green one on the second.
+        /// </summary>
+        static void SpanTwoPictures()
         {
             Settings.Default.MultiMonitor = true;
             Wallpaper.UpdateMonitorBounds();
             Wallpaper.UpdateDesktopImage(Ui.Picture("first.png", 200, 100, Color.Red, Color.Blue), 0);
             Wallpaper.UpdateDesktopImage(Ui.Picture("second.png", 100, 100, Color.Lime, Color.Lime), 1);
+        }
+
+        [Fact]
+        public void AllMonitorsCentresEachPictureOnItsMonitorOverItsEdgeColour()
+        {
+            SpanTwoPictures();
             Wallpaper.SetWallpaper();
             using (Bitmap wall = Ui.Wallpaper())
             {
                 Assert.Equal(new Size(2080, 1024), wall.Size);
-                Assert.Equal(Color.Red.ToArgb(), wall.GetPixel(640, 512).ToArgb());
-                Assert.Equal(Color.Blue.ToArgb(), wall.GetPixel(640, 459).ToArgb());
+                // Centred: the red inside of the 200x100 picture starts at 540+3, 462+3.
+                Assert.Equal(Color.Red.ToArgb(), wall.GetPixel(543, 465).ToArgb());
+                Assert.Equal(Color.Blue.ToArgb(), wall.GetPixel(542, 465).ToArgb());
+                Assert.Equal(Color.Blue.ToArgb(), wall.GetPixel(543, 464).ToArgb());
                 Assert.Equal(Color.Blue.ToArgb(), wall.GetPixel(10, 10).ToArgb());
                 Assert.Equal(Color.Lime.ToArgb(), wall.GetPixel(1285, 5).ToArgb());
             }
@@ -63,10 +73,7 @@ namespace Tests
         [Fact]
         public void UpdateDesktopImageRebuildsTheDesktopFromTheCurrentFilesInEitherMode()
         {
-            Settings.Default.MultiMonitor = true;
-            Wallpaper.UpdateMonitorBounds();
-            Wallpaper.UpdateDesktopImage(Ui.Picture("first.png", 200, 100, Color.Red, Color.Blue), 0);
-            Wallpaper.UpdateDesktopImage(Ui.Picture("second.png", 100, 100, Color.Lime, Color.Lime), 1);
+            SpanTwoPictures();
 
             Settings.Default.MultiMonitor = false;
             Wallpaper.UpdateDesktopImage();
