@@ -82,6 +82,8 @@ namespace Tests
                 Assert.Equal(new Size(200, 100), wall.Size);
             Assert.Equal("0 0 255", Background());
 
+            // A picture chosen for a third monitor that is no longer there is left out.
+            Wallpaper.UpdateDesktopImage(Ui.Picture("third.png", 100, 100, Color.Red, Color.Red), 2);
             Settings.Default.MultiMonitor = true;
             Wallpaper.UpdateDesktopImage();
             Wallpaper.SetWallpaper();

@@ -362,13 +362,15 @@ namespace _1337WallpaperChanger
             if (Settings.Default.MultiMonitor)
             {
                 Graphics g = Graphics.FromImage(desktopBitmap);
-                for (int i = 0; i < _CurrentFiles.Count; i++)
+                // Slots without a picture, and those of monitors no longer present, are skipped.
+                for (int i = 0; i < _CurrentFiles.Count && i < Screen.AllScreens.Length; i++)
                 {
-                    AddImageToDesktop(g, _CurrentFiles[i], Screen.AllScreens[i].WorkingArea, Screen.AllScreens[i].Bounds);
+                    if (_CurrentFiles[i] != "")
+                        AddImageToDesktop(g, _CurrentFiles[i], Screen.AllScreens[i].WorkingArea, Screen.AllScreens[i].Bounds);
                 }
                 g.Dispose();
             }
-            else
+            else if (_CurrentFiles[0] != "")
                 AddImageToDesktop(null, _CurrentFiles[0], Screen.PrimaryScreen.WorkingArea, Screen.PrimaryScreen.Bounds);
 
         }

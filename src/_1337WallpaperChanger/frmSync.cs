@@ -41,12 +41,14 @@ namespace _1337WallpaperChanger
             // FormClosing checks for this placeholder to tell that the listing has not finished.
             chkl_remote.Items.Add("Loading...");
 
+            // The fields are read here, on the thread that owns the text boxes.
+            string host = txt_Host.Text, username = txt_FTPUsername.Text, password = txt_FTPPassword.Text;
             Thread t = new Thread(() =>
             {
                 try
                 {
-                    client = new FTPClient(txt_Host.Text);
-                    client.Login(txt_FTPUsername.Text, txt_FTPPassword.Text);
+                    client = new FTPClient(host);
+                    client.Login(username, password);
                     // Each non-empty segment is entered in turn: "/a//b/" gives ChDir("a") then
                     // ChDir("b").
                     string[] path = Properties.Settings.Default.FTPRemotePath.Split(new char[] { '/' }, StringSplitOptions.RemoveEmptyEntries);
