@@ -103,7 +103,8 @@ namespace _1337WallpaperChanger
                 }
             }
 
-            pevent.Graphics.DrawString(Text, Font, new SolidBrush(ForeColor), pt);
+            using (SolidBrush brush = new SolidBrush(ForeColor))
+                pevent.Graphics.DrawString(Text, Font, brush, pt);
         }
 
         protected override void OnTextChanged(EventArgs e)

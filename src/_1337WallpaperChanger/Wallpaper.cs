@@ -121,6 +121,7 @@ namespace _1337WallpaperChanger
             // UPDATEINIFILE keeps the change past logoff; SENDWININICHANGE tells running programs
             // about it.
             SystemParametersInfo(SPI_SETDESKWALLPAPER, 0, filename,  SPIF_UPDATEINIFILE | SPIF_SENDWININICHANGE);
+            key.Close();
         }
         public static void UpdateMonitorBounds()
         {
@@ -142,6 +143,8 @@ namespace _1337WallpaperChanger
             // With overall bounds (-1920,0,3840,1080), refPoint is (1920,0) and the bitmap becomes
             // 5760 by 1080, since ZeroRectangle adds the offset to the size as well.
             Rectangle r = ZeroRectangle(overallBounds, refPoint);
+            if (desktopBitmap != null)
+                desktopBitmap.Dispose();
             desktopBitmap = new Bitmap(r.Width, r.Height);
         }
         public static Rectangle ZeroRectangle(Rectangle r, Point p)
@@ -232,11 +235,11 @@ namespace _1337WallpaperChanger
             RGBDict.Clear();
             Int64 total = 0;
             int i;
-            // Samples the first rows as bytes, reading three strides' worth in steps of three,
-            // padding bytes included.
-            for ( i=0; i < newstride * 3; i+=3)
+            // Samples the first three rows, one pixel (three bytes) at a time; i counts pixels, so
+            // the padding at the end of each row is left out.
+            for ( i=0; i < sourceWidth * 3; i++)
             {
-                AddtoDict(MakeARGB(newbytes[i + 2], newbytes[i + 1], newbytes[i + 0]));
+                AddtoDict(MakeARGB(newbytes[newstride * (i / sourceWidth) + (i % sourceWidth) * 3 + 2], newbytes[newstride * (i / sourceWidth) + (i % sourceWidth) * 3 + 1], newbytes[newstride * (i / sourceWidth) + (i % sourceWidth) * 3 + 0]));
                 total++;
             }
             // Samples the last row, one pixel (three bytes) at a time.
@@ -333,7 +336,9 @@ namespace _1337WallpaperChanger
             }
             else
             {
-                // The copy is taken before newImage is disposed.
+                // The copy is taken before newImage is disposed; the previous one is released.
+                if (singleDesktopBitmap != null)
+                    singleDesktopBitmap.Dispose();
                 singleDesktopBitmap = new Bitmap(newImage);
                 singleDesktopColor = Color.FromArgb((Int32)red_ave, (Int32)green_ave, (Int32)blue_ave);
             }
@@ -356,6 +361,7 @@ namespace _1337WallpaperChanger
             // logon.
             RegistryKey colorKey = Registry.CurrentUser.OpenSubKey(@"Control Panel\Colors", true);
             colorKey.SetValue("Background", String.Format("{0} {1} {2}", col.R, col.G, col.B));
+            colorKey.Close();
         }
         public static void UpdateDesktopImage()
         {
