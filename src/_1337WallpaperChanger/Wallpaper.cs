@@ -239,7 +239,8 @@ namespace _1337WallpaperChanger
             // the padding at the end of each row is left out.
             for ( i=0; i < sourceWidth * 3; i++)
             {
-                AddtoDict(MakeARGB(newbytes[newstride * (i / sourceWidth) + (i % sourceWidth) * 3 + 2], newbytes[newstride * (i / sourceWidth) + (i % sourceWidth) * 3 + 1], newbytes[newstride * (i / sourceWidth) + (i % sourceWidth) * 3 + 0]));
+                int pixel = newstride * (i / sourceWidth) + (i % sourceWidth) * 3;
+                AddtoDict(MakeARGB(newbytes[pixel + 2], newbytes[pixel + 1], newbytes[pixel + 0]));
                 total++;
             }
             // Samples the last row, one pixel (three bytes) at a time.
