@@ -47,10 +47,9 @@ namespace _1337WallpaperChanger
 
             if (UseAbsoluteTextPosition)
             {
-                Point pt1 = AbsoluteTextPosition;
                 // The caption is drawn at this pixel as given, and TextAlign and Padding are
                 // ignored.
-                pt = new PointF(pt1.X, AbsoluteTextPosition.Y);
+                pt = new PointF(AbsoluteTextPosition.X, AbsoluteTextPosition.Y);
             }
             else
             {
@@ -65,8 +64,7 @@ namespace _1337WallpaperChanger
                         break;
 
                     case ContentAlignment.BottomLeft:
-                        Padding pad1 = Padding;
-                        pt = new PointF(pad1.Left, Height - sz.Height - Padding.Bottom);
+                        pt = new PointF(Padding.Left, Height - sz.Height - Padding.Bottom);
                         break;
 
                     case ContentAlignment.BottomRight:
@@ -80,8 +78,7 @@ namespace _1337WallpaperChanger
                         break;
 
                     case ContentAlignment.MiddleLeft:
-                        Padding pad2 = Padding;
-                        pt = new PointF(pad2.Left, Height / 2 - sz.Height / 2);
+                        pt = new PointF(Padding.Left, Height / 2 - sz.Height / 2);
                         break;
 
                     case ContentAlignment.MiddleRight:
@@ -93,8 +90,7 @@ namespace _1337WallpaperChanger
                         break;
 
                     case ContentAlignment.TopLeft:
-                        Padding pad3 = Padding;
-                        pt = new PointF(pad3.Left, Padding.Top);
+                        pt = new PointF(Padding.Left, Padding.Top);
                         break;
 
                     case ContentAlignment.TopRight:
