@@ -172,21 +172,20 @@ namespace _1337WallpaperChanger
         
         static readonly Dictionary<Int64, Int64> RGBDict = new Dictionary<Int64, Int64>();
 
-        private static void AddtoDict(Int64 rGB)
+        private static void AddtoDict(Int64 argb)
         {
-            if (!RGBDict.ContainsKey(rGB))
-                RGBDict.Add(rGB, 0);
-            RGBDict[rGB]++;
+            if (!RGBDict.ContainsKey(argb))
+                RGBDict.Add(argb, 0);
+            RGBDict[argb]++;
         }
-        const Int64 b = (Byte)255;
+        const Int64 alpha = 255;
         /// <summary>
         /// Packs the bytes as 0xFFRRGGBB; the mask keeps the low 32 bits so the result is positive
         /// even though alpha 255 shifted into an Int32 is negative.
         /// </summary>
         private static Int64 MakeARGB(Int32 red, Int32 green, Int32 blue)
         {
-            long c= ((red << 16) | (green << 8) | blue | (Int32)b << 24) & 0x00000000ffffffff;
-            return c;
+            return ((red << 16) | (green << 8) | blue | (Int32)alpha << 24) & 0x00000000ffffffff;
         }
         private static RGB GetRGB(Int64 value)
         {
@@ -202,8 +201,8 @@ namespace _1337WallpaperChanger
             // ratio is kept: 4000x2000 into 1920x1080 scales by 0.48 to 1920x960.
             if (sourceWidth > bounds.Width || sourceHeight > bounds.Height)
             {
-                float wVar = ((float)bounds.Width) / ((float)sourceWidth);
-                float hVar = ((float)bounds.Height) / ((float)sourceHeight);
+                float wVar = (float)bounds.Width / sourceWidth;
+                float hVar = (float)bounds.Height / sourceHeight;
                 float value=(wVar > hVar) ? hVar : wVar;
                 sourceWidth = (int)(sourceWidth * value);
                 sourceHeight = (int)(sourceHeight * value);
@@ -217,8 +216,8 @@ namespace _1337WallpaperChanger
                 Byte[] newbytes = new Byte[newstride * sourceHeight];
                 // The array is pinned because LockBits copies the pixels straight into its memory; it
                 // may be freed only after newImage is unlocked.
-                System.Runtime.InteropServices.GCHandle pinnedArray = System.Runtime.InteropServices.GCHandle.Alloc(newbytes, System.Runtime.InteropServices.GCHandleType.Pinned);
-                IntPtr newscan0 = System.Runtime.InteropServices.Marshal.UnsafeAddrOfPinnedArrayElement(newbytes, 0);
+                GCHandle pinnedArray = GCHandle.Alloc(newbytes, GCHandleType.Pinned);
+                IntPtr newscan0 = Marshal.UnsafeAddrOfPinnedArrayElement(newbytes, 0);
                 // Drawn into a bitmap of its own, as libgdiplus (Mono) cannot draw into a caller's
                 // 24-bit buffer, then copied into newbytes.
                 Bitmap newImage = new Bitmap(sourceWidth, sourceHeight, PixelFormat.Format24bppRgb);
@@ -269,7 +268,7 @@ namespace _1337WallpaperChanger
                     {
                         AddtoDict(MakeARGB(newbytes[newstride * row + position * 3 + 2], newbytes[newstride * row + position * 3 + 1], newbytes[newstride * row + position * 3 + 0]));
                         total++;
-                        position++; ;
+                        position++;
                     }
                     row++;
                 }
@@ -278,14 +277,13 @@ namespace _1337WallpaperChanger
             // count of 100 becomes 251 while 1 stays 1. total is adjusted to the weighted sum.
             foreach (Int64 item in RGBDict.Keys)
             {
-                Int64 Count = RGBDict[item];
-                total -= Count;
-                Int64 count2 = (Int64)(Math.Pow(RGBDict[item], 1.20d));
-                total += count2;
+                total -= RGBDict[item];
+                Int64 weightedCount = (Int64)Math.Pow(RGBDict[item], 1.20d);
+                total += weightedCount;
                 RGB r = GetRGB(item);
-                red += r.R * count2;
-                green += r.G * count2;
-                blue += r.B * count2;
+                red += r.R * weightedCount;
+                green += r.G * weightedCount;
+                blue += r.B * weightedCount;
             }
             
             // Integer division is done before conversion to double, so the averages are truncated.
@@ -353,9 +351,7 @@ namespace _1337WallpaperChanger
             int[] elements = { COLOR_DESKTOP };
 
             // ToWin32 gives the 0x00BBGGRR form that SetSysColors expects.
-            int iBlackRGB = ColorTranslator.ToWin32(col);
-
-            int[] colors = { iBlackRGB };
+            int[] colors = { ColorTranslator.ToWin32(col) };
 
             SetSysColors(elements.Length, elements, colors);
             // The Background value is stored as "R G B" so the color also holds after the next
